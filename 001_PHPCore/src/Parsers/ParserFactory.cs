@@ -1,5 +1,4 @@
 using PHP.Core.Emit;
-using PHP.Core.AST;
 
 #region class ParserFactory
 

@@ -531,7 +531,7 @@ namespace PHP.User.unxzp.php {
             PhpArray _tmp6;
             _tmp6 = (PhpBitConverter.Unpack(_tmp1, _tmp3));
             _tmp0 = (_tmp6);
-            return Operators.GetItem(_tmp0, 0, Operators.GetItemKinds.Get);
+            return Operators.GetItem(_tmp0, 1, Operators.GetItemKinds.Get);
         }
         
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -563,7 +563,7 @@ namespace PHP.User.unxzp.php {
             _tmp6 = (PhpBitConverter.Unpack(_tmp1, _tmp3));
             _tmp0 = (_tmp6);
             string _tmp7;
-            _tmp7 = (PhpStrings.Chr(PHP.Core.Convert.ObjectToInteger(Operators.GetItem(_tmp0, 0, Operators.GetItemKinds.Get))));
+            _tmp7 = (PhpStrings.Chr(PHP.Core.Convert.ObjectToInteger(Operators.GetItem(_tmp0, 1, Operators.GetItemKinds.Get))));
             return _tmp7;
         }
     }

@@ -1,0 +1,12 @@
+#region interface IPhpInterface
+
+namespace PHP.Core.Reflection
+{
+	/// <summary>
+	/// The interface that every PHP-level interface extends.
+	/// </summary>
+	public interface IPhpInterface
+	{
+	}
+}
+#endregion
