@@ -22,7 +22,7 @@ namespace PHP.Library
 		/// <summary>
 		/// Shows a failed function's PHP warning.
 		/// </summary>
-		internal static void Warning(string function, Exception e)
+		private static void Warning(string function, Exception e)
 		{
 			PhpException.Throw(PhpError.Warning, function + "(): " + e.Message);
 		}

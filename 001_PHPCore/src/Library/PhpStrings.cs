@@ -52,13 +52,13 @@ namespace PHP.Library
 		/// </summary>
 		public static PhpArray Unpack(string format, PhpBytes data)
 		{
-			PhpArray result = new PhpArray();
 			int size = format[0] == 'i' ? 4 : 1;
 			if (data.Data.Length < size)
 			{
 				PhpException.Throw(PhpError.Warning, "unpack(): Type " + format[0] + ": not enough input, need " + size + ", have " + data.Data.Length);
 				return null;
 			}
+			PhpArray result = new PhpArray();
 			result[1] = size == 4 ? BitConverter.ToInt32(data.Data, 0) : (int)(sbyte)data.Data[0];
 			return result;
 		}
