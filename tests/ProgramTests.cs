@@ -50,7 +50,7 @@ namespace PHP.Tests
 			byte[][] names = entries.Select(e => Encoding.ASCII.GetBytes(e.Name + "\0")).ToArray();
 			using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
 			{
-				foreach (int value in new[] { 0x5A5058, 0, n + 1, 0, 0, 0, n, 36 + 12 * n, 12 * n }) writer.Write(value);
+				foreach (int value in new[] { 0x5A5058, 0, n, 0, 0, 0, n, 36 + 12 * n, 12 * n }) writer.Write(value);
 				for (int i = 0, at = namesAt + names.Sum(name => name.Length) + 8; i < n; at += entries[i++].Data.Length)
 				{
 					writer.Write(i + 1); writer.Write(entries[i].Data.Length); writer.Write(at);

@@ -174,7 +174,7 @@ namespace PHP.User.unxzp.php {
             Operators.SetVariable((IDictionary)variables, "x", 0);
             // The first table follows the header directly. Each record is an id, then FileSize,
             // then Offset.
-            while(PhpComparer.Default.Compare(Operators.GetVariable((IDictionary)variables, "x"), Operators.Subtract(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "header"), "NumFiles", Operators.GetItemKinds.Get), 1)) < 0) {
+            while(PhpComparer.Default.Compare(Operators.GetVariable((IDictionary)variables, "x"), Operators.GetItem(Operators.GetVariable((IDictionary)variables, "header"), "NumFiles", Operators.GetItemKinds.Get)) < 0) {
                 
                 // Entries are keyed by id, so a repeated id overwrites the earlier record's fields
                 // instead of adding a new entry.
@@ -216,7 +216,7 @@ namespace PHP.User.unxzp.php {
             if(_tmp73 == null) PhpException.InvalidImplicitCast(_tmp74, "resource", "fseek"); else PhpFile.Seek(_tmp73,PHP.Core.Convert.ObjectToInteger(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "header"), "FileInfoOffset", Operators.GetItemKinds.Get)));
             
             Operators.SetVariable((IDictionary)variables, "x", 0);
-            while(PhpComparer.Default.Compare(Operators.GetVariable((IDictionary)variables, "x"), Operators.Subtract(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "header"), "NumFiles", Operators.GetItemKinds.Get), 1)) < 0) {
+            while(PhpComparer.Default.Compare(Operators.GetVariable((IDictionary)variables, "x"), Operators.GetItem(Operators.GetVariable((IDictionary)variables, "header"), "NumFiles", Operators.GetItemKinds.Get)) < 0) {
                 
                 // Records here are matched to the first table by id, so the two tables may list
                 // ids in different orders. An id not seen before creates an entry with no size or
