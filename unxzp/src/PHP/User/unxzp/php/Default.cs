@@ -38,9 +38,7 @@ namespace PHP.User.unxzp.php {
             
             PhpVariables.Print(Operators.GetVariable((IDictionary)variables, "path"));
             
-            bool _tmp3;
-            _tmp3 = (PhpFile.Exists(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "file"))));
-            if(!PHP.Core.Convert.ObjectToBoolean(_tmp3)) context.Die("File does not exist.");
+            if(!PhpFile.Exists(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "file")))) context.Die("File does not exist.");
             
             // The output folder is a sibling of the archive, named after it with ".xzp" removed,
             // for example "data/game.xzp" gives "data/game/". The match is case-sensitive, so
@@ -48,10 +46,9 @@ namespace PHP.User.unxzp.php {
             // directly.
             Operators.SetVariable((IDictionary)variables, "outdir", Operators.Concat(new object[] { PhpPath.GetDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "file"))), "/", PhpStrings.Replace(".xzp", "", PhpPath.GetBase(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "file")))), "/" }));
             
-            bool _tmp7;
             // The result is ignored, so an existing folder from an earlier run does not stop
             // extraction.
-            _tmp7 = (PhpDirectory.MakeDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "outdir"))));
+            PhpDirectory.MakeDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "outdir")));
             
             // A failed open stores false rather than a resource, and every later read then raises
             // an invalid-cast warning.
@@ -390,15 +387,12 @@ namespace PHP.User.unxzp.php {
                             
                             Operators.SetVariable((IDictionary)variables, "tomake", Operators.Concat(Operators.GetVariable((IDictionary)variables, "outdir"), Operators.GetVariable((IDictionary)variables, "tmp")));
                             
-                            bool _tmp120;
-                            _tmp120 = (PhpFile.IsDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "tomake"))));
-                            if(!PHP.Core.Convert.ObjectToBoolean(_tmp120)) {
+                            if(!PhpFile.IsDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "tomake")))) {
                                 // Warnings are silenced so that a folder that already exists, or a
                                 // race with it, prints nothing.
                                 context.DisableErrorReporting();
                                 
-                                bool _tmp123;
-                                _tmp123 = (PhpDirectory.MakeDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "tomake"))));
+                                PhpDirectory.MakeDirectory(Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "tomake")));
                                 context.EnableErrorReporting();
                             }
                             
@@ -433,10 +427,9 @@ namespace PHP.User.unxzp.php {
                     _tmp130[2] = " bytes) ";
                     context.Echo(_tmp130);
                     
-                    int _tmp286;
                     // Whatever was read is written, even if the archive ended before the full size
                     // was reached.
-                    _tmp286 = (PhpFile.WriteContents(Core.Convert.ObjectToString(Operators.Concat(Operators.GetVariable((IDictionary)variables, "outdir"), Operators.GetItem(Operators.GetVariable((IDictionary)variables, "fileentry"), "Filename", Operators.GetItemKinds.Get))), Operators.GetVariable((IDictionary)variables, "data")));
+                    PhpFile.WriteContents(Core.Convert.ObjectToString(Operators.Concat(Operators.GetVariable((IDictionary)variables, "outdir"), Operators.GetItem(Operators.GetVariable((IDictionary)variables, "fileentry"), "Filename", Operators.GetItemKinds.Get))), Operators.GetVariable((IDictionary)variables, "data"));
                     
                     // CreationTime is used as both the modification time and the access time.
                     PhpFile.Touch(Core.Convert.ObjectToString(Operators.Concat(Operators.GetVariable((IDictionary)variables, "outdir"), Operators.GetItem(Operators.GetVariable((IDictionary)variables, "fileentry"), "Filename", Operators.GetItemKinds.Get))), Core.Convert.ObjectToInteger(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "fileentry"), "CreationTime", Operators.GetItemKinds.Get)), Core.Convert.ObjectToInteger(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "fileentry"), "CreationTime", Operators.GetItemKinds.Get)));
