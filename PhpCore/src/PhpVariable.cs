@@ -11,9 +11,7 @@ namespace PHP.Core
 	public enum CopyReason
 	{
 		/// <summary>An assignment.</summary>
-		Unspecified,
-		/// <summary>An argument or result passed by value.</summary>
-		PassedByCopy
+		Unspecified
 	}
 
 	#endregion

@@ -32,7 +32,7 @@ namespace PHP.User.unxzp.php {
             }
             
             // Only the first argument is used; any further arguments are ignored.
-            Operators.SetVariable((IDictionary)variables, "file", PhpVariable.Copy(Operators.GetItem((object)Operators.GetVariable((IDictionary)variables, "argv"), 1, Operators.GetItemKinds.Get), CopyReason.Unspecified));
+            Operators.SetVariable((IDictionary)variables, "file", PhpVariable.Copy(Operators.GetItem(Operators.GetVariable((IDictionary)variables, "argv"), 1, Operators.GetItemKinds.Get), CopyReason.Unspecified));
             
             Operators.SetVariable((IDictionary)variables, "path", PhpPath.GetInfo(PHP.Core.Convert.ObjectToString(Operators.GetVariable((IDictionary)variables, "file"))));
             
@@ -363,11 +363,7 @@ namespace PHP.User.unxzp.php {
                     _tmp114 = (Operators.GetVariable((IDictionary)variables, "dirarray"));
                     PhpArray _tmp113;
                     _tmp113 = (_tmp114 as PhpArray);
-                    object _tmp112;
-                    if(_tmp113 == null) PhpException.InvalidImplicitCast(_tmp114, "array", "array_pop"); else {
-                        _tmp112 = (PhpArrays.Pop(_tmp113));
-                        _tmp112 = PhpVariable.Copy(_tmp112, CopyReason.PassedByCopy);
-                    }
+                    if(_tmp113 == null) PhpException.InvalidImplicitCast(_tmp114, "array", "array_pop"); else PhpArrays.Pop(_tmp113);
                     
                     Operators.SetVariable((IDictionary)variables, "n", 0);
                     IPhpEnumerable _tmp115;
