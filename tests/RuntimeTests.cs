@@ -70,7 +70,7 @@ namespace PHP.Tests
 			Assert.False(php.CompareEq(null, "0"));
 			Assert.True(php.CompareEq("10", "1e1"));
 			Assert.True(php.CompareEq(null, 0));
-			Assert.True(php.Compare(2, Operators.Subtract(3, 1)) == 0 && php.Compare(1, 2) < 0 && php.Compare("b", "a") > 0);
+			Assert.True(php.Compare(2, Operators.Increment(1)) == 0 && php.Compare(1, 2) < 0 && php.Compare("b", "a") > 0);
 		}
 
 		[Fact]

@@ -122,20 +122,12 @@ namespace PHP.Core
 		}
 
 		/// <summary>
-		/// The - operator: an int where the result fits one, else a float.
-		/// </summary>
-		public static object Subtract(object x, int y)
-		{
-			double result = Convert.ObjectToDouble(x) - y;
-			return result >= int.MinValue && result <= int.MaxValue && result == Math.Floor(result) ? (object)(int)result : result;
-		}
-
-		/// <summary>
-		/// The ++ operator: the new value.
+		/// The ++ operator: the new value, an int where it fits one, else a float.
 		/// </summary>
 		public static object Increment(object x)
 		{
-			return Subtract(x, -1);
+			double result = Convert.ObjectToDouble(x) + 1;
+			return result >= int.MinValue && result <= int.MaxValue && result == Math.Floor(result) ? (object)(int)result : result;
 		}
 	}
 }
